@@ -75,6 +75,8 @@ namespace GarlaVio
                 panel.Controls.Add(btnYes);
                 // Enter picks keeping the pans.
                 form.AcceptButton = btnYes;
+                // It opens focused too, since a focused button takes Enter before AcceptButton.
+                form.ActiveControl = btnYes;
 
                 DialogResult result = form.ShowDialog();
 
