@@ -24,13 +24,13 @@ check()
     sleep 1
     [ -n "$window" ] && xdotool "$command" --window "$window" "$@" 2>/dev/null
     wait $pid
-    local rc=$?
-    if [ "$(cat "$tmp/out")" = "$word" ] && [ $rc = "$code" ]; then
+    local rc=$? out=$(cat "$tmp/out")
+    if [ "$out" = "$word" ] && [ $rc = "$code" ]; then
         passed=$((passed + 1))
         echo "ok: $command $* -> $word/$code"
     else
         failed=$((failed + 1))
-        echo "FAIL: $command $* -> '$(cat "$tmp/out")'/$rc, expected $word/$code"
+        echo "FAIL: $command $* -> '$out'/$rc, expected $word/$code"
     fi
 }
 
