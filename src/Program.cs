@@ -61,7 +61,7 @@ namespace GarlaVio
                 btnNo.Size = new Size(130, 28);
                 // Buttons are laid out right to left with an 8 px gap: No ends 8 px left of
                 // Cancel, so its Left is 378 - 8 - 130 = 240.
-                btnNo.Location = new Point(btnCancel.Left - 8 - 130, 10);
+                btnNo.Location = new Point(btnCancel.Left - 8 - btnNo.Width, 10);
                 btnNo.DialogResult = DialogResult.No;
                 panel.Controls.Add(btnNo);
 
@@ -70,7 +70,7 @@ namespace GarlaVio
                 btnYes.Size = new Size(105, 28);
                 // Same 8 px spacing: Yes starts at 240 - 8 - 105 = 127, keeping all three buttons
                 // flush to the right edge.
-                btnYes.Location = new Point(btnNo.Left - 8 - 105, 10);
+                btnYes.Location = new Point(btnNo.Left - 8 - btnYes.Width, 10);
                 btnYes.DialogResult = DialogResult.Yes;
                 panel.Controls.Add(btnYes);
                 // Enter picks keeping the pans.
